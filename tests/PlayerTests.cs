@@ -29,6 +29,8 @@ public class PlayerTests
     {
         Assert.Contains("Interfaz True", Jugar("Menu", "Menu OnPulsarJugadores 3", "show"));
         Assert.Equal(3, Globales.numJugadores);
+        Assert.Contains("Interfaz True", Jugar("Menu", "Jugadores2 OnMouseDown", "show"));
+        Assert.Equal(2, Globales.numJugadores);
     }
 
     [Fact]

@@ -7,6 +7,8 @@ public class BtnJugadores : MonoBehaviour
 
     private void OnMouseDown()
     {
+        Globales.numJugadores = numero;
+        SceneManager.LoadScene("Pulsadores");
     }
 
     // Start is called before the first frame update
