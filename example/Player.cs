@@ -42,7 +42,7 @@ public static class Player
             Con<Pulsador>(Crear(color, x), "materialBola", new Material(), "boton", boton, "OnPulsarObjeto", camara, "OnPulsarMensaje", "Sonido" + color);
         }
         Con<InterfazPulsador>(Crear("Interfaz"), "icoPulsado", new GameObject[0], "camara", script,
-            "btnMoverRojo", ConGrupo("BtnMoverRojo"), "btnMoverDorado", ConGrupo("BtnMoverDorado"), "negro", ConGrupo("Negro").GetComponent<CanvasGroup>());
+            "btnMoverRojo", ConGrupo("BtnMoverRojo"), "btnMoverDorado", ConGrupo("BtnMoverDorado"), "negro", Con<CanvasGroup>(Crear("Negro")));
     }
 
     public static void Main(string[] args)
